@@ -10,6 +10,7 @@ namespace PacmanApp
     using System.Windows.Forms;
     using Src.AI;
     using Src.Resources;
+    using Keys = Microsoft.Xna.Framework.Input.Keys;
     public class Main : Game
     {
         private GraphicsDeviceManager graphics;
