@@ -12,6 +12,7 @@ namespace PacmanApp.Src.Main
         }
         public void Update(GameGrid gr)
         {
+            inputCounter--;
             var state = Keyboard.GetState();
             if(IsPressed(state, Keys.Up))
             {
