@@ -51,6 +51,9 @@ namespace Microsoft.Xna.Framework
             updating = false;
             if(exited)
                 return;
+            // dialog otevřený z Update vzal oknu fokus
+            if(!form.Focused)
+                form.Focus();
             Draw(new GameTime());
             form.Invalidate();
         }

@@ -24,7 +24,7 @@ namespace Microsoft.Xna.Framework.Input
             form.KeyDown += (s, e) => { held.Add((Keys) e.KeyCode); released.Remove((Keys) e.KeyCode); };
             form.KeyUp += (s, e) => released.Add((Keys) e.KeyCode);
             // klávesy se pustí, když okno ztratí fokus (např. kvůli dialogu)
-            form.Deactivate += (s, e) => held.Clear();
+            form.LostFocus += (s, e) => held.Clear();
         }
         // klávesa puštěná během snímku platí za drženou až do jeho konce
         internal static void EndFrame()
