@@ -1,5 +1,5 @@
-// Stand-in for MonoGame: no MonoGame served here runs on net48 under Mono.
-// A plain Windows Forms window with only the members that PacmanApp calls.
+// Náhrada za MonoGame: žádná verze MonoGame, kterou lze získat, neběží na net48 pod Mono.
+// Prosté okno Windows Forms, jen se členy, které PacmanApp volá.
 using System;
 using System.IO;
 using System.Windows.Forms;

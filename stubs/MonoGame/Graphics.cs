@@ -1,5 +1,5 @@
-// Stand-in for MonoGame: no MonoGame served here runs on net48 under Mono.
-// Sprites drawn with System.Drawing into a bitmap that the game's window shows.
+// Náhrada za MonoGame: žádná verze MonoGame, kterou lze získat, neběží na net48 pod Mono.
+// Sprity kreslené přes System.Drawing do bitmapy, kterou okno hry zobrazuje.
 using System.Drawing.Drawing2D;
 
 namespace Microsoft.Xna.Framework.Graphics

@@ -1,5 +1,5 @@
-// Stand-in for MonoGame: no MonoGame served here runs on net48 under Mono.
-// The keys held in the game's Windows Forms window.
+// Náhrada za MonoGame: žádná verze MonoGame, kterou lze získat, neběží na net48 pod Mono.
+// Klávesy držené v okně hry (Windows Forms).
 using System.Collections.Generic;
 using System.Windows.Forms;
 

@@ -58,7 +58,6 @@ namespace PacmanApp.Tests
         public void MoveOffTheMapDoesNothing()
         {
             var grid = GameGridTests.Map(5, 2, "V, V");
-            grid.Player.Energy = 5;
             ((BasePlayer) grid.Player).Move(grid, new Point(-1, 0));
             Assert.Equal(new Point(0, 0), grid.Player.Position);
             Assert.Equal(5, grid.Player.Energy);
