@@ -78,8 +78,8 @@ namespace Microsoft.Xna.Framework
     {
         readonly Game game;
         public GraphicsDeviceManager(Game game) { this.game = game; }
-        public int PreferredBackBufferWidth { get => game.BackBufferWidth; set => game.BackBufferWidth = value; }
-        public int PreferredBackBufferHeight { get => game.BackBufferHeight; set => game.BackBufferHeight = value; }
+        public int PreferredBackBufferWidth { set => game.BackBufferWidth = value; }
+        public int PreferredBackBufferHeight { set => game.BackBufferHeight = value; }
     }
 
     public class GameTime { }
