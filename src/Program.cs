@@ -30,9 +30,11 @@ namespace PacmanApp
             var fOpen = new OpenFileDialog();
             fOpen.Multiselect = false;
             fOpen.InitialDirectory = "C:\\Users\\app\\Desktop\\Soutez";
-            fOpen.ShowDialog();
-            if(!fOpen.CheckFileExists)
+            if(fOpen.ShowDialog() != DialogResult.OK)
+            {
                 Exit();
+                return;
+            }
             path = fOpen.FileName;
             SetupUser(path);
             base.Initialize();
@@ -60,7 +62,8 @@ namespace PacmanApp
                         var fOpen = new OpenFileDialog();
                         fOpen.Multiselect = false;
                         fOpen.InitialDirectory = Directory.GetCurrentDirectory();
-                        fOpen.ShowDialog();
+                        if(fOpen.ShowDialog() != DialogResult.OK)
+                            break;
                         path = fOpen.FileName;
                         if(autoMode)
                             SetupAuto(path);
