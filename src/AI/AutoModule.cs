@@ -8,25 +8,25 @@ namespace PacmanApp.Src.AI
 {
     internal class AutoModule
     {
-        public GameGrid Init { get; }
+        public GameGrid Grid { get; }
         AutoPlayer[,] Players { get; }
         AutoPlayer Start { get; }
         public AutoPlayer Winner { get; private set; }
         public AutoModule(GameGrid grid)
         {
-            Init = grid;
-            Players = new AutoPlayer[Init.Width, Init.Height];
-            Start = new AutoPlayer(Init.Player.Position, Init.Player.Energy, grid);
+            Grid = grid;
+            Players = new AutoPlayer[Grid.Width, Grid.Height];
+            Start = new AutoPlayer(Grid.Player.Position, Grid.Player.Energy, grid);
         }
         public void Draw(SpriteBatch sb, int x, int y)
         {
-            Init.Draw(sb, x, y);
+            Grid.Draw(sb, x, y);
             var sprite = SpritePage.PlayerSprite;
             if(Winner != null)
                 foreach(var cell in Winner.Path)
                     sb.Draw(sprite.Page, new Vector2(x + cell.X * 32 + 8, y + cell.Y * 32 + 8), sprite.Area, Color.White, 0, Vector2.Zero, 0.5f, SpriteEffects.None, 0.5f);
         }
-        public void Find(bool energy)
+        public void Find(bool topEnergy)
         {
             for(int i = 0; i < Players.GetLength(0); i++)
                 for(int j = 0; j < Players.GetLength(1); j++)
@@ -36,7 +36,7 @@ namespace PacmanApp.Src.AI
             while(queue.Count != 0)
             {
                 AutoPlayer pl = queue.Dequeue();
-                if(pl.Position == Init.Goal && !energy)
+                if(pl.Position == Grid.Goal && !topEnergy)
                 {
                     Winner = pl;
                     return;
@@ -55,7 +55,7 @@ namespace PacmanApp.Src.AI
                 TryMove(new Point(0, -1));
                 TryMove(new Point(0, 1));
             }
-            Winner = Players[Init.Goal.X, Init.Goal.Y];
+            Winner = Players[Grid.Goal.X, Grid.Goal.Y];
         }
     }
 }
