@@ -44,7 +44,7 @@ namespace PacmanApp.Src.AI
                 void TryMove(Point dir)
                 {
                     AutoPlayer n = pl.MoveAndClone(dir);
-                    if(n != null && (Players[n.Position.X, n.Position.Y]?.Energy ?? -50) < (n?.Energy ?? -100))
+                    if(n != null && (Players[n.Position.X, n.Position.Y]?.Energy ?? -50) < n.Energy)
                     {
                         Players[n.Position.X, n.Position.Y] = n;
                         queue.Enqueue(n);
