@@ -68,7 +68,7 @@ namespace PacmanApp.Src.Main
             this.cells = (Cell[,]) cells.Clone();
         }
         /// <summary>
-        /// vrací hracího pole mřížku bez hráče
+        /// vrací mřížku hracího pole bez hráče
         /// </summary>
         /// <returns>hrací pole</returns>
         public GameGrid CloneWithoutPlayer()
